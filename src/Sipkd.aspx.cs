@@ -25,7 +25,7 @@ public partial class Sipkd : System.Web.UI.Page
         try
         {
             //ini get info version file
-            string strCurPath = MapPath("~\\bin\\Talteno.Valid49.dll");
+            string strCurPath = MapPath("~/bin/Talteno.Valid49.dll");
             FileInfo fileinfo = new FileInfo(strCurPath);
             DateTime FileVersion = fileinfo.LastWriteTime;
             ulbl_tglapp.Text = "Build." + FileVersion.ToString("dd/MM/yyyy");
@@ -170,8 +170,8 @@ public partial class Sipkd : System.Web.UI.Page
 
                 try
                 {
-                    string path = MapPath("~\\log.sbt");
-                    string image = MapPath("~\\Images\\logo.gif");
+                    string path = MapPath("~/log.sbt");
+                    string image = MapPath("~/Images/logo.gif");
 
                     SoftwareBit2 sb2 = new SoftwareBit2();
                     sb2.ReadObject(path);

@@ -7,9 +7,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Web.SessionState;
 
-using Usadi.Valid49.Util;
-using Usadi.Valid49.Dao;
-using Usadi.Valid49.BO;
+using Talteno.Valid49.Util;
+using Talteno.Valid49.BO;
 
 using CoreNET.Common;
 using CoreNET.Common.UI;

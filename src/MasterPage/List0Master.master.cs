@@ -11,20 +11,16 @@ using System.Web.UI.HtmlControls;
 using System.Diagnostics;
 using Microsoft.Web.UI;
 
-using Usadi.Valid49.Util;
-using Usadi.Valid49.BO;
-using Usadi.Valid49.Dao;
-using Usadi.Valid49.Srv;
+using Talteno.Valid49.Util;
+using Talteno.Valid49.BO;
 
 
 using CoreNET.Common;
 using CoreNET.Common.UI;
 using CoreNET.Common.Util;
-using CoreNET.Common.Lib;
 using CoreNET.Common.BO;
 using CoreNET.Common.Dao;
 using CoreNET.Common.Base;
-using CoreNET.Common.Connection;
 
 public partial class List0Master : System.Web.UI.MasterPage
 {
@@ -123,7 +119,7 @@ public partial class List0Master : System.Web.UI.MasterPage
         SiteMapNode node = (SiteMapNode)e.Item.DataItem;
         long recid = 0;
         try{
-            string ukey = node.Key;
+            string ukey = node.Url;
             string[] idurl = ukey.Split(new string[] { "=" }, StringSplitOptions.RemoveEmptyEntries);
             ukey = idurl[1];
             if (ukey.IndexOf('&') >= 0)

@@ -10,20 +10,16 @@ using System.Web.UI.HtmlControls;
 using System.Diagnostics;
 using Microsoft.Web.UI;
 
-using Usadi.Valid49.Util;
-using Usadi.Valid49.BO;
-using Usadi.Valid49.Dao;
-using Usadi.Valid49.Srv;
+using Talteno.Valid49.Util;
+using Talteno.Valid49.BO;
 
 
 using CoreNET.Common;
 using CoreNET.Common.UI;
 using CoreNET.Common.Util;
-using CoreNET.Common.Lib;
 using CoreNET.Common.BO;
 using CoreNET.Common.Dao;
 using CoreNET.Common.Base;
-using CoreNET.Common.Connection;
 
 public partial class ListMaster : System.Web.UI.MasterPage
 {

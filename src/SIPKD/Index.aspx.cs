@@ -14,8 +14,8 @@ using CoreNET.Common.UI;
 using CoreNET.Common.Util;
 using CoreNET.Common.Base;
 using Ext.Net;
-using Usadi.Valid49.BO;
-using Usadi.Valid49.Util;
+using Talteno.Valid49.BO;
+using Talteno.Valid49.Util;
 
 public partial class Index : System.Web.UI.Page,IRequiresSessionState
 {

@@ -1,0 +1,6 @@
+namespace CoreNET.Common.Base
+{
+    public interface IBaseViewList
+    {
+    }
+}

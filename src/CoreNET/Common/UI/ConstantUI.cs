@@ -1,0 +1,7 @@
+namespace CoreNET.Common.UI
+{
+    public class ConstantUI
+    {
+        public static bool StatusAdmin;
+    }
+}

@@ -1,0 +1,7 @@
+public partial class ListMaster
+{
+    protected global::System.Web.UI.WebControls.Panel Pnl1;
+    protected global::System.Web.UI.WebControls.Label ulbl_infouser;
+    protected global::System.Web.UI.WebControls.SiteMapDataSource MenuSMPDS;
+    protected global::System.Web.UI.WebControls.Menu Menu1;
+}

@@ -1,0 +1,47 @@
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using CoreNET.Common;
+using CoreNET.Common.Util;
+using Talteno.Valid49.Util;
+
+/// <summary>What the developer groups see of the application.</summary>
+public class UtilityDev
+{
+    /// <summary>Rows (item, value) of hash and of this build and session; the file input for developer groups only.</summary>
+    public static IList ApplicationInfo(GridView grid, Hashtable hash, HtmlInputFile file)
+    {
+        HttpContext context = HttpContext.Current;
+        HttpSessionState session = context.Session;
+        ArrayList rows = new ArrayList();
+        foreach (DictionaryEntry entry in hash)
+            rows.Add(entry);
+        rows.Add(new DictionaryEntry("Versi", Assembly.GetExecutingAssembly().GetName().Version));
+        rows.Add(new DictionaryEntry("Build", File.GetLastWriteTime(context.Server.MapPath("~/bin/Talteno.Valid49.dll")).ToString("dd/MM/yyyy")));
+        rows.Add(new DictionaryEntry("Server", session[ConstantApp.SESSION_SERVER]));
+        rows.Add(new DictionaryEntry("Database", session[ConstantApp.SESSION_DB]));
+        rows.Add(new DictionaryEntry("User", session["USERID"]));
+        grid.Caption = (string)hash["TITLE"];
+        file.Visible = !Utility49.IsStandarGroup(context);
+        return rows;
+    }
+
+    /// <summary>The module name as the menu's tooltip.</summary>
+    public static void Analize(string menu, Menu menu1)
+    {
+        menu1.ToolTip = menu;
+    }
+
+    /// <summary>The item and its children enabled, their menu ids added to their tooltips.</summary>
+    public static void AnalizeMenu(MenuItem item)
+    {
+        item.Enabled = true;
+        item.ToolTip += " [" + Option.GetMenuId(item.NavigateUrl) + "]";
+        foreach (MenuItem child in item.ChildItems)
+            AnalizeMenu(child);
+    }
+}
