@@ -40,7 +40,7 @@ public class UtilityDev
     public static void AnalizeMenu(MenuItem item)
     {
         item.Enabled = true;
-        item.ToolTip += " [" + Option.GetMenuId(item.NavigateUrl) + "]";
+        item.ToolTip = (item.ToolTip + " [" + Option.GetMenuId(item.NavigateUrl) + "]").Trim();
         foreach (MenuItem child in item.ChildItems)
             AnalizeMenu(child);
     }

@@ -14,22 +14,23 @@ public class Browser
 
     public HttpResponseMessage Response { get; private set; }
     public string Html { get; private set; }
+    private string form = "";
 
     public string Get(string url)
     {
         return Read(client.GetAsync(url).Result);
     }
 
-    /// <summary>The hidden, text and password fields of the page last shown.</summary>
+    /// <summary>The hidden, text and password fields of the last page shown with a form.</summary>
     public Dictionary<string, string> Fields()
     {
         Dictionary<string, string> fields = new Dictionary<string, string>();
-        foreach (Match input in Regex.Matches(Html, "<input [^>]*type=\"(hidden|text|password)\"[^>]*>"))
+        foreach (Match input in Regex.Matches(form, "<input [^>]*type=\"(hidden|text|password)\"[^>]*>"))
             fields[Regex.Match(input.Value, "name=\"([^\"]*)\"").Groups[1].Value] = WebUtility.HtmlDecode(Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value);
         return fields;
     }
 
-    /// <summary>Posts the page last shown back to url with its fields, overridden by values; with file an upload of File1.</summary>
+    /// <summary>Posts the last form shown back to url with its fields, overridden by values; with file an upload of File1.</summary>
     public string Post(string url, Dictionary<string, string> values, string file = null)
     {
         MultipartFormDataContent content = new MultipartFormDataContent();
@@ -54,6 +55,8 @@ public class Browser
     private string Read(HttpResponseMessage response)
     {
         Response = response;
-        return Html = response.Content.ReadAsStringAsync().Result;
+        Html = response.Content.ReadAsStringAsync().Result;
+        if (Html.Contains("__VIEWSTATE")) form = Html;
+        return Html;
     }
 }
