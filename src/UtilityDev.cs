@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Web;
@@ -17,17 +18,19 @@ public class UtilityDev
     {
         HttpContext context = HttpContext.Current;
         HttpSessionState session = context.Session;
-        ArrayList rows = new ArrayList();
+        DataTable rows = new DataTable();
+        rows.Columns.Add("Item");
+        rows.Columns.Add("Value");
         foreach (DictionaryEntry entry in hash)
-            rows.Add(entry);
-        rows.Add(new DictionaryEntry("Versi", Assembly.GetExecutingAssembly().GetName().Version));
-        rows.Add(new DictionaryEntry("Build", File.GetLastWriteTime(context.Server.MapPath("~/bin/Talteno.Valid49.dll")).ToString("dd/MM/yyyy")));
-        rows.Add(new DictionaryEntry("Server", session[ConstantApp.SESSION_SERVER]));
-        rows.Add(new DictionaryEntry("Database", session[ConstantApp.SESSION_DB]));
-        rows.Add(new DictionaryEntry("User", session["USERID"]));
+            rows.Rows.Add(entry.Key, entry.Value);
+        rows.Rows.Add("Versi", Assembly.GetExecutingAssembly().GetName().Version);
+        rows.Rows.Add("Build", File.GetLastWriteTime(context.Server.MapPath("~/bin/Talteno.Valid49.dll")).ToString("dd/MM/yyyy"));
+        rows.Rows.Add("Server", session[ConstantApp.SESSION_SERVER]);
+        rows.Rows.Add("Database", session[ConstantApp.SESSION_DB]);
+        rows.Rows.Add("User", session["USERID"]);
         grid.Caption = (string)hash["TITLE"];
         file.Visible = !Utility49.IsStandarGroup(context);
-        return rows;
+        return rows.DefaultView;
     }
 
     /// <summary>The module name as the menu's tooltip.</summary>

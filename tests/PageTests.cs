@@ -42,4 +42,39 @@ public class PageTests
         Assert.Equal(new[] { "402", "403", "404", "407" }, Regex.Matches(html, "<a id=\"(\\d+)\"[^>]* class=\"leaf\">").Select(m => m.Groups[1].Value));
         Assert.DoesNotContain("<form", html);
     }
+
+    [Fact]
+    public void AboutShowsTheApplicationAndSessionWithoutUploadForStandardUsers()
+    {
+        Browser browser = new Browser();
+        string html = browser.Get("/About.aspx");
+        Assert.Matches("<caption>\\s*Sistem Informasi Pengelolaan Keuangan Daerah\\s*</caption>", html);
+        Assert.Contains("<td>TITLE</td><td>Sistem Informasi Pengelolaan Keuangan Daerah</td>", html);
+        Assert.Matches("<td>Versi</td><td>1\\.0\\.0\\.0</td>\\s*</tr><tr>\\s*<td>Build</td><td>\\d\\d/\\d\\d/20\\d\\d</td>", html);
+        Assert.Contains("<td>User</td><td>&nbsp;</td>", html);
+        Assert.DoesNotContain("type=\"file\"", html);
+
+        browser.Login("operator", "operator1");
+        html = browser.Get("/About.aspx");
+        Assert.Contains("<td>Database</td><td>V@LID49V6_2026</td>", html);
+        Assert.Contains("<td>User</td><td>operator</td>", html);
+        Assert.DoesNotContain("type=\"file\"", html);
+    }
+
+    [Fact]
+    public void AboutSavesTheUploadOfADeveloperInTemp()
+    {
+        Browser browser = new Browser();
+        browser.Login("developer", "developer1");
+        Assert.Contains("type=\"file\"", browser.Get("/About.aspx"));
+        string temp = Path.Combine(Browser.Root, "src/Temp");
+        string[] before = Directory.GetFiles(temp);
+        browser.Post("/About.aspx", new Dictionary<string, string> { ["ImageButton1.x"] = "1", ["ImageButton1.y"] = "1" });
+        Assert.Equal(before, Directory.GetFiles(temp));
+
+        string file = "unggah-" + System.Guid.NewGuid() + ".txt";
+        browser.Post("/About.aspx", new Dictionary<string, string> { ["ImageButton1.x"] = "1", ["ImageButton1.y"] = "1" }, file);
+        Assert.Equal("isi " + file, File.ReadAllText(Path.Combine(temp, file)));
+        File.Delete(Path.Combine(temp, file));
+    }
 }
