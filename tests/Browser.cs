@@ -44,11 +44,20 @@ public class Browser
         return Read(client.PostAsync(url, content).Result);
     }
 
+    /// <summary>The fields an image button posts when clicked.</summary>
+    public static Dictionary<string, string> Click(string button)
+    {
+        return new Dictionary<string, string> { [button + ".x"] = "1", [button + ".y"] = "1" };
+    }
+
     /// <summary>Logs in on the login page with the module button given.</summary>
     public HttpResponseMessage Login(string userid, string pwd, string button = "ubtn_okkkk", string year = "2026")
     {
         Get("/Sipkd.aspx");
-        Post("/Sipkd.aspx", new Dictionary<string, string> { ["utxt_Userid"] = userid, ["utxt_Pwd"] = pwd, ["uddl_Thn"] = year, [button + ".x"] = "1", [button + ".y"] = "1" });
+        Dictionary<string, string> values = new Dictionary<string, string> { ["utxt_Userid"] = userid, ["utxt_Pwd"] = pwd, ["uddl_Thn"] = year };
+        foreach (KeyValuePair<string, string> click in Click(button))
+            values[click.Key] = click.Value;
+        Post("/Sipkd.aspx", values);
         return Response;
     }
 

@@ -1,14 +1,8 @@
-using System.Collections.Generic;
 using System.Net;
 using Xunit;
 
 public class LoginTests
 {
-    private static Dictionary<string, string> Click(string button)
-    {
-        return new Dictionary<string, string> { [button + ".x"] = "1", [button + ".y"] = "1" };
-    }
-
     /// <summary>The pembukuan menu of user operator at tahap 2: rights, ALL, DEV, tahap and empty groups applied.</summary>
     internal static void AssertPembukuanMenu(string html)
     {
@@ -115,12 +109,12 @@ public class LoginTests
         Assert.Equal("operator", browser.Fields()["utxt_Userid"]);
 
         browser.Login("operator", "operator1");
-        browser.Post("/Sipkd.aspx", Click("ubtn_koneksi"));
+        browser.Post("/Sipkd.aspx", Browser.Click("ubtn_koneksi"));
         Assert.Equal("/Sipkd.aspx", browser.Response.Headers.Location.ToString());
         browser.Get("/Sipkd.aspx");
         Assert.Equal("", browser.Fields()["utxt_Userid"]);
 
-        browser.Post("/Sipkd.aspx", Click("ImageButton1"));
+        browser.Post("/Sipkd.aspx", Browser.Click("ImageButton1"));
         Assert.Equal("http://localhost:8080/sipkdmr/", browser.Response.Headers.Location.ToString());
     }
 }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -69,11 +68,11 @@ public class PageTests
         Assert.Contains("type=\"file\"", browser.Get("/About.aspx"));
         string temp = Path.Combine(Browser.Root, "src/Temp");
         string[] before = Directory.GetFiles(temp);
-        browser.Post("/About.aspx", new Dictionary<string, string> { ["ImageButton1.x"] = "1", ["ImageButton1.y"] = "1" });
+        browser.Post("/About.aspx", Browser.Click("ImageButton1"));
         Assert.Equal(before, Directory.GetFiles(temp));
 
         string file = "unggah-" + System.Guid.NewGuid() + ".txt";
-        browser.Post("/About.aspx", new Dictionary<string, string> { ["ImageButton1.x"] = "1", ["ImageButton1.y"] = "1" }, file);
+        browser.Post("/About.aspx", Browser.Click("ImageButton1"), file);
         Assert.Equal("isi " + file, File.ReadAllText(Path.Combine(temp, file)));
         File.Delete(Path.Combine(temp, file));
     }
