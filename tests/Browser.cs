@@ -40,7 +40,7 @@ public class Browser
         foreach (KeyValuePair<string, string> field in fields)
             content.Add(new StringContent(field.Value), field.Key);
         if (file != null)
-            content.Add(new StringContent("isi " + file), "File1", file);
+            content.Add(new StringContent("<%-- isi --%> " + file), "File1", file);
         return Read(client.PostAsync(url, content).Result);
     }
 

@@ -73,7 +73,12 @@ public class PageTests
 
         string file = "unggah-" + System.Guid.NewGuid() + ".txt";
         browser.Post("/About.aspx", Browser.Click("ImageButton1"), file);
-        Assert.Equal("isi " + file, File.ReadAllText(Path.Combine(temp, file)));
+        Assert.Equal("<%-- isi --%> " + file, File.ReadAllText(Path.Combine(temp, file)));
         File.Delete(Path.Combine(temp, file));
+
+        string page = "unggah-" + System.Guid.NewGuid() + ".aspx";
+        browser.Post("/About.aspx", Browser.Click("ImageButton1"), page);
+        Assert.Equal("<%-- isi --%> " + page, browser.Get("/Temp/" + page));
+        File.Delete(Path.Combine(temp, page));
     }
 }
