@@ -5,6 +5,7 @@ using System.IO;
 using IBatisNet.DataAccess;
 using IBatisNet.DataAccess.Configuration;
 using System.Security;
+using CoreNET.Common.UI;
 
 public partial class About : System.Web.UI.Page
 {
@@ -36,6 +37,7 @@ public partial class About : System.Web.UI.Page
             }
             catch (Exception exp)
             {
+                UtilityUI.AddMessage(this.Page, exp);
             }
         }
     }

@@ -80,5 +80,9 @@ public class PageTests
         browser.Post("/About.aspx", Browser.Click("ImageButton1"), page);
         Assert.Equal("<%-- isi --%> " + page, browser.Get("/Temp/" + page));
         File.Delete(Path.Combine(temp, page));
+
+        string html = browser.Post("/About.aspx", Browser.Click("ImageButton1"), new string('a', 252) + ".txt");
+        Assert.Contains("<p class=\"pesan\">", html);
+        Assert.Equal(before, Directory.GetFiles(temp));
     }
 }
