@@ -18,7 +18,7 @@ install() {
 }
 
 databases() {
-  service postgresql start
+  pg_isready -q || service postgresql start  # a server that is already up is used as it is
   runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 <<SQL
 select 'create role talteno login' where not exists (select from pg_roles where rolname = 'talteno') \gexec
 alter role talteno password '$PGPASSWORD';
