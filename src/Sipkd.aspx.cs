@@ -27,8 +27,8 @@ public partial class Sipkd : System.Web.UI.Page
             //ini get info version file
             string strCurPath = MapPath("~/bin/Talteno.Valid49.dll");
             FileInfo fileinfo = new FileInfo(strCurPath);
-            DateTime FileVersion = fileinfo.LastWriteTime;
-            ulbl_tglapp.Text = "Build." + FileVersion.ToString("dd/MM/yyyy");
+            DateTime BuildDate = fileinfo.LastWriteTime;
+            ulbl_tglapp.Text = "Build." + BuildDate.ToString("dd/MM/yyyy");
 
             DateTime LastUpdate = new DateTime(2025, 6, 10);
             DateTime rightNow = DateTime.Now;
@@ -58,7 +58,6 @@ public partial class Sipkd : System.Web.UI.Page
         }
 
         string dao = "dao.config";
-        string mode = utxt_value.Value;
 
         if (!Page.IsPostBack)
         {
@@ -394,7 +393,7 @@ public partial class Sipkd : System.Web.UI.Page
 
 
                 ImageButton btn = (ImageButton)sender;
-                utxt_value.Value = btn.CommandName.ToString();
+                utxt_value.Value = btn.CommandName;
                 Session["MENU"] = utxt_value.Value;
                 DataSession ds = new DataSession();
                 ds.User = datauser;

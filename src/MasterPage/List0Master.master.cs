@@ -129,8 +129,7 @@ public partial class List0Master : System.Web.UI.MasterPage
         catch(Exception z){}
 
         //boolean apakah pada mapnode menu ini pemeriksaan(true) atau tidak(false)
-        bool bpemriksaan = false;
-        bpemriksaan = arrotornya.Contains(recid) && !node.Roles.Contains("DEV");
+        bool bpemriksaan = arrotornya.Contains(recid) && !node.Roles.Contains("DEV");
 
         //control tampilan (tree node view)
         e.Item.Enabled = (bpemriksaan || node.Roles.Contains("ALL"));

@@ -29,10 +29,10 @@ public partial class Index : System.Web.UI.Page,IRequiresSessionState
 			if (Session["MENU"]!=null)
 			{
 				string strMenu=Session["MENU"].ToString();
-				SiteMapProvider smasu=SiteMap.Providers["x"+strMenu];
-				SiteMapNode gimana=smasu.RootNode;
+				SiteMapProvider provider=SiteMap.Providers["x"+strMenu];
+				SiteMapNode rootNode=provider.RootNode;
 				
-				Ext.Net.TreeNode root=this.CreateNode(gimana);
+				Ext.Net.TreeNode root=this.CreateNode(rootNode);
 				TreePanel1.Root.Add(root);
 				this.hider.AutoLoad.Url="hidersipkd.html";
 			}
@@ -70,7 +70,7 @@ public partial class Index : System.Web.UI.Page,IRequiresSessionState
     public bool IsShow(string reskey)
     {
     	 bool ambil=true;
-    	 string t=(string)Page.Session["KDTAHAP"];
+    	 string kdtahap=(string)Page.Session["KDTAHAP"];
     	 try
     	 {
     	   char[] splitter={'-'};
@@ -78,7 +78,7 @@ public partial class Index : System.Web.UI.Page,IRequiresSessionState
            if (datanya.Length>0)
            {
            		  ArrayList alist=new ArrayList(datanya);
-           		  ambil=!(alist.IndexOf(t)==-1);
+           		  ambil=!(alist.IndexOf(kdtahap)==-1);
            }
        }
        catch(Exception zs){}
